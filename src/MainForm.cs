@@ -73,10 +73,6 @@ namespace LBX
                                 files[i] = inputFile.ReadInt32();
                             }
 
-                            // Resources are read back to back from offset 2048. The stored offsets
-                            // only set each size, never the read position.
-                            inputFile.BaseStream.Seek(2048, SeekOrigin.Begin);
-
                             for (int i = 0; i < numFiles; ++i)
                             {
                                 using (BinaryWriter outputFile = new BinaryWriter(File.Open(unpackedFilesBasePath + "\\" + i.ToString(), FileMode.Create)))
@@ -97,6 +93,7 @@ namespace LBX
 
 
                                     byte[] b = new byte[size];
+                                    inputFile.BaseStream.Seek(files[i], SeekOrigin.Begin);
                                     inputFile.Read(b, 0, size);
 
                                     outputFile.Write(b);
