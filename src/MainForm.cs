@@ -59,7 +59,7 @@ namespace LBX
 
                     try
                     {
-                        using (BinaryReader inputFile = new BinaryReader(File.Open(filePath, FileMode.Open)))
+                        using (BinaryReader inputFile = new BinaryReader(File.Open(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                         {
                             ushort numFiles = inputFile.ReadUInt16();
 
@@ -103,6 +103,9 @@ namespace LBX
                         }
                     }
                     catch (FileNotFoundException)
+                    {
+                    }
+                    catch (DirectoryNotFoundException)
                     {
                     }
                 }

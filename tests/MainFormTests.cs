@@ -119,17 +119,22 @@ namespace LBX.Tests
             byte[][] second = { new byte[] { 7, 8 }, new byte[] { 9, 10, 11 } };
             List.Items.Add(Archive("first.lbx", 2048, first));
             List.Items.Add(Path.Combine(dir, "missing.lbx"));
+            List.Items.Add(Path.Combine(dir, "moved", "gone.lbx"));
             List.Items.Add(Archive("second.lbx", 512, second));
             string output = Directory.CreateDirectory(Path.Combine(dir, "out")).FullName;
 
+            // The second archive is held open for reading elsewhere, as by the game.
+            var held = File.Open(Path.Combine(dir, "second.lbx"), FileMode.Open, FileAccess.Read, FileShare.Read);
             Click("buttonUnpackFiles", dialog =>
             {
                 Control tree = Find<TreeView>(dialog, t => true);
                 tree.GetType().GetProperty("SelectedPath").SetValue(tree, output);
                 Press(dialog, "OK");
             });
+            held.Dispose();
 
             Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(output, "missing.lbx")));
+            Assert.Empty(Directory.GetFileSystemEntries(Path.Combine(output, "gone.lbx")));
             foreach (var archive in new[] { Tuple.Create("first.lbx", first), Tuple.Create("second.lbx", second) })
             {
                 string folder = Path.Combine(output, archive.Item1);
