@@ -63,14 +63,14 @@ namespace LBX
                         {
                             ushort numFiles = inputFile.ReadUInt16();
 
-                            int[] files = new int[numFiles];
+                            int[] offsets = new int[numFiles];
 
                             // The table of 32-bit offsets starts at byte 8, after the entry count.
                             inputFile.BaseStream.Seek(8, SeekOrigin.Begin);
 
                             for (int i = 0; i < numFiles; ++i)
                             {
-                                files[i] = inputFile.ReadInt32();
+                                offsets[i] = inputFile.ReadInt32();
                             }
 
                             for (int i = 0; i < numFiles; ++i)
@@ -82,21 +82,21 @@ namespace LBX
                                     if (i + 1 == numFiles)
                                     {
                                         FileInfo fileInfo = new FileInfo(filePath);
-                                        size = (int)fileInfo.Length - files[i];
+                                        size = (int)fileInfo.Length - offsets[i];
                                     }
                                     else
                                     {
                                         // Each size is the gap to the next offset. For example,
                                         // offsets 2048 and 3000 give 952 bytes.
-                                        size = files[i + 1] - files[i];
+                                        size = offsets[i + 1] - offsets[i];
                                     }
 
 
-                                    byte[] b = new byte[size];
-                                    inputFile.BaseStream.Seek(files[i], SeekOrigin.Begin);
-                                    inputFile.Read(b, 0, size);
+                                    byte[] buffer = new byte[size];
+                                    inputFile.BaseStream.Seek(offsets[i], SeekOrigin.Begin);
+                                    inputFile.Read(buffer, 0, size);
 
-                                    outputFile.Write(b);
+                                    outputFile.Write(buffer);
                                     outputFile.Flush();
                                 }
                             }
