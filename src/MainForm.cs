@@ -28,18 +28,18 @@ namespace LBX
             {
                 // The indices are copied first because SelectedIndices changes as items are
                 // removed.
-                int[] selectedItems = new int[listBoxFiles.SelectedItems.Count];
+                int[] selectedIndices = new int[listBoxFiles.SelectedItems.Count];
 
                 for (int i = 0; i < listBoxFiles.SelectedItems.Count; ++i)
                 {
-                    selectedItems[i] = listBoxFiles.SelectedIndices[i];
+                    selectedIndices[i] = listBoxFiles.SelectedIndices[i];
                 }
 
                 // Removing from the highest index down keeps the lower indices still to be removed
                 // pointing at the same items.
-                for (int i = selectedItems.Length - 1; i >= 0; --i)
+                for (int i = selectedIndices.Length - 1; i >= 0; --i)
                 {
-                    listBoxFiles.Items.RemoveAt(selectedItems[i]);
+                    listBoxFiles.Items.RemoveAt(selectedIndices[i]);
                 }
             }
         }
